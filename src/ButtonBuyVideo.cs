@@ -1,0 +1,15 @@
+using UnityEngine;
+
+
+public class ButtonBuyVideo : MonoBehaviour {
+	void OnClick() {
+		VideoManager.ShowVideo((result) => {
+			// Only a fully watched video pays; skipped or failed gives nothing.
+			if (result != UnityEngine.Advertisements.ShowResult.Finished) {
+				return;
+			}
+			var p = DataModel.PlayerInfo;
+			p.Gold += 1500;
+		});
+	}
+}
