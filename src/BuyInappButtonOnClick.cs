@@ -62,10 +62,11 @@ public class BuyInappButtonOnClick : MonoBehaviour
     private void Start()
     {
         Debug.Log(PlatformIdentifier);
-        // Missing products hide the button, but the code still goes on to read the product.
+        // Missing products hide the button and leave its labels as they are.
         if (!MoneyManager.ProductExists(PlatformIdentifier))
         {
             go.SetActive(false);
+            return;
         }
 
         BillingProduct product = MoneyManager.GetProduct(PlatformIdentifier);

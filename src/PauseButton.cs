@@ -17,12 +17,11 @@ public class PauseButton : MonoBehaviour
     }
 
     /// <summary>
-    /// Losing app focus calls Do, which toggles pause, so it can also unpause a game that was
-    /// already paused.
+    /// Losing app focus pauses the game; a game that is already paused stays paused.
     /// </summary>
     private void OnApplicationFocus(bool val)
     {
-        if (!val)
+        if (!val && DataModel.RaceManager.CurrentRace.Status != RaceState.Paused)
         {
             Do();
         }

@@ -84,9 +84,12 @@ namespace ObreDor
                 return;
             }
 
-            // Depth is decremented for every destroyed window, including static-depth ones that
-            // never incremented it.
-            instance.currentDepth -= instance.depthStep;
+            // Only windows that took a depth give it back.
+            if (!window.settings.depthIsStatic)
+            {
+                instance.currentDepth -= instance.depthStep;
+            }
+
             window.OnDestroyEvent -= OnWindowDestroy;
             int count = windows.Count;
             // When windows remain, the topmost one gets UI input back.

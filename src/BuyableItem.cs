@@ -1,0 +1,11 @@
+using System;
+
+[Serializable]
+public class BuyableItem
+{
+    public string id;
+
+    public BuyableItemType itemType;
+
+    public Price price;
+}

@@ -1,0 +1,6 @@
+public enum BuyableItemType
+{
+    Car,
+    Paint,
+    Wheels
+}

@@ -1,0 +1,24 @@
+using System;
+
+[Serializable]
+public class CarBuyableItem : BuyableItem
+{
+    public int rank;
+
+    public int tier;
+
+    public int Health;
+
+    /// <summary>
+    /// Extra race cash in percent.
+    /// </summary>
+    public int ItemBonus;
+
+    public float CarBonus
+    {
+        get
+        {
+            return ItemBonus / 100f;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace ObreDor
+{
+    public enum WindowType
+    {
+        Ok,
+        OkCancel,
+        Loading,
+        NotEnoughMoney,
+        Login
+    }
+}

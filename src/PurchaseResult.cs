@@ -1,0 +1,7 @@
+public enum PurchaseResult
+{
+    Success,
+    AlreadyInInventory,
+    NotEnoughCash,
+    NotEnoughGold
+}

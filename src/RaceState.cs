@@ -1,0 +1,6 @@
+public enum RaceState
+{
+    Racing = 0,
+    Paused,
+    Finished
+}
