@@ -60,11 +60,7 @@ public class CurrentCarObserver : MonoBehaviour
         carBonus.text = text;
     }
 
-    /// <summary>
-    /// Unsubscribing in OnDisable while subscribing only in Start means re-enabling the object does
-    /// not resubscribe.
-    /// </summary>
-    private void OnDisable()
+    private void OnDestroy()
     {
         if (GarageCarController.Instance != null)
         {

@@ -128,8 +128,10 @@ public class JobTests
     [Fact]
     public void GarageHeaderShowsShownCar()
     {
-        string output = new Game().Run("Garage ShowItem Falcon");
+        Game game = new Game();
+        string output = game.Run("Garage ShowItem Falcon");
         Shows(output, "carName.text: Falcon", "carTier.text: T3", "tierBg.color: Color { r = 0.2, g = 0.6, b = 1, a = 1 }", "carBonus.text: +2.5");
+        Assert.Contains("carName.text: Comet", game.Run("CarHeader SetActive false", "Garage ShowItem Comet"));
     }
 
     [Fact]
