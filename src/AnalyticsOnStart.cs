@@ -14,13 +14,10 @@ public class AnalyticsOnStart : MonoBehaviour
         // Without both a key and a value, only the bare category is reported.
         if (string.IsNullOrEmpty(key) || string.IsNullOrEmpty(value))
         {
-            WellalorAnalytics.Report(this.category);
+            WellalorAnalytics.Report(category);
             return;
         }
 
-        string category = this.category;
-        Hashtable hashtable = new Hashtable();
-        hashtable.Add(key, this.value);
-        WellalorAnalytics.Report(category, hashtable);
+        WellalorAnalytics.Report(category, new Hashtable { { key, value } });
     }
 }

@@ -19,10 +19,7 @@ public class AnalyticsReport : MonoBehaviour
 
     public void ReportEvent()
     {
-        string category = this.category;
-        Hashtable hashtable = new Hashtable();
-        hashtable.Add(key, value);
-        WellalorAnalytics.Report(category, hashtable);
+        WellalorAnalytics.Report(category, new Hashtable { { key, value } });
     }
 
     /// <summary>
@@ -30,9 +27,6 @@ public class AnalyticsReport : MonoBehaviour
     /// </summary>
     public void ReportCategoryEvent(string str)
     {
-        string category = this.category;
-        Hashtable hashtable = new Hashtable();
-        hashtable.Add(key, str);
-        WellalorAnalytics.Report(category, hashtable);
+        WellalorAnalytics.Report(category, new Hashtable { { key, str } });
     }
 }

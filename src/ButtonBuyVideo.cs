@@ -8,8 +8,7 @@ public class ButtonBuyVideo : MonoBehaviour {
 			if (result != UnityEngine.Advertisements.ShowResult.Finished) {
 				return;
 			}
-			var p = DataModel.PlayerInfo;
-			p.Gold += 1500;
+			DataModel.PlayerInfo.Gold += 1500;
 		});
 	}
 }

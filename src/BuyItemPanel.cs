@@ -69,8 +69,7 @@ public class BuyItemPanel : MonoBehaviour
         // Exactly one of Buy or Install is shown, depending on ownership.
         BuyButton.SetActive(false);
         InstallButton.SetActive(false);
-        bool flag = DataModel.Inventory.IsInInventory(item.BuyableItem);
-        if (flag)
+        if (DataModel.Inventory.IsInInventory(item.BuyableItem))
         {
             InstallButton.SetActive(true);
         }
@@ -82,8 +81,7 @@ public class BuyItemPanel : MonoBehaviour
 
     public void BuyItem()
     {
-        PurchaseResult purchaseResult = DataModel.Inventory.Purchase(itemToBuy.BuyableItem);
-        switch (purchaseResult)
+        switch (DataModel.Inventory.Purchase(itemToBuy.BuyableItem))
         {
             case PurchaseResult.NotEnoughCash:
             case PurchaseResult.NotEnoughGold:

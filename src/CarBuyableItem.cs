@@ -13,12 +13,4 @@ public class CarBuyableItem : BuyableItem
     /// Extra race cash in percent.
     /// </summary>
     public int ItemBonus;
-
-    public float CarBonus
-    {
-        get
-        {
-            return ItemBonus / 100f;
-        }
-    }
 }

@@ -46,7 +46,6 @@ public class FinishWindowManager : MonoBehaviour
     private void Start()
     {
         Race currentRace = DataModel.RaceManager.CurrentRace;
-        float carBonus = currentRace.car.CarBonus;
         distanceValue.text = currentRace.Distance.ToString("F2") + " km";
         distanceGold.text = currentRace.DistanceMoney.ToString();
         nearMissesValue.text = "x" + currentRace.nearMissCombos;
@@ -60,13 +59,12 @@ public class FinishWindowManager : MonoBehaviour
         scoresValue.text = (int)currentRace.PointsWithBonus + " " + Localization.Get("PointsKey");
         if (currentRace.PointsBonus > 1f)
         {
-            TextMeshProUGUI textMeshProUGUI = scoresValue;
-            textMeshProUGUI.text += "(x2)";
+            scoresValue.text += "(x2)";
         }
 
-        this.carBonus.text = currentRace.carBonus + "%";
+        carBonus.text = currentRace.carBonus + "%";
         // Example: pureGold 500 with carBonus 20 gives 500 * 0.2 = 100.
-        carBonusGold.text = ((int)currentRace.pureGold * ((float)currentRace.carBonus / 100f)).ToString();
+        carBonusGold.text = (currentRace.pureGold * (currentRace.carBonus / 100f)).ToString();
         if (currentRace.GoldBonus > 1f)
         {
             boosterBonus.text = Localization.Format("BoosterValueKey", "x2");
@@ -91,7 +89,7 @@ public class FinishWindowManager : MonoBehaviour
         DOTween.To(() => fromValue, delegate(int x)
         {
             finalCashValue.text = x.ToString();
-        }, (int)currentRace.Gold, 2f).SetDelay(2f).SetUpdate(true);
+        }, currentRace.Gold, 2f).SetDelay(2f).SetUpdate(true);
         if (!VideoManager.CanShowVideo())
         {
             cashX2Button.SetActive(false);
@@ -122,10 +120,9 @@ public class FinishWindowManager : MonoBehaviour
         int amount = currentRace.Gold;
         Debug.Log("race.Gold x2 " + currentRace.Gold);
         DataModel.PlayerInfo.Gold += amount;
-        int amountL = amount;
-        DOTween.To(() => amountL, delegate(int x)
+        DOTween.To(() => amount, delegate(int x)
         {
             finalCashValue.text = x.ToString();
-        }, amountL * 2, 1f).SetUpdate(true);
+        }, amount * 2, 1f).SetUpdate(true);
     }
 }
