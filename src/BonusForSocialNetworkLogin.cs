@@ -15,7 +15,7 @@ public class BonusForSocialNetworkLogin : MonoBehaviour
 
     public TextMeshProUGUI label;
 
-    public ObreDor.Social.HideWindowIfLogined windowController;
+    public HideWindowIfLogined windowController;
 
     public GameObject giveTextGO;
 
@@ -24,9 +24,9 @@ public class BonusForSocialNetworkLogin : MonoBehaviour
         windowController.LoginedEvent += WindowControllerOnLoginedEvent;
         // The amount comes from config with a default of 10000; once the flag is set, the offer
         // text is hidden.
-        if (!ObscuredPrefs.GetBool("loginedOnce"))
+        if (!ObscuredPrefs.GetBool(LOGINED_ONCE))
         {
-            int money = WellalorConfig.Get("moneyForLogin", 10000);
+            int money = WellalorConfig.Get(MONEY_FOR_LOGIN, 10000);
             label.text = money.FormatInteger();
         }
         else
@@ -40,14 +40,14 @@ public class BonusForSocialNetworkLogin : MonoBehaviour
         WellalorAnalytics.Report("Socialization", new Hashtable { { "LoginFB Window", "success" } });
         // The flag is checked before paying, so the bonus is paid only once even if login fires
         // again.
-        if (!ObscuredPrefs.GetBool("loginedOnce"))
+        if (!ObscuredPrefs.GetBool(LOGINED_ONCE))
         {
-            int money = WellalorConfig.Get("moneyForLogin", 10000);
+            int money = WellalorConfig.Get(MONEY_FOR_LOGIN, 10000);
             DataModel.PlayerInfo.Gold += money;
         }
 
         // Obscured prefs hold the flag so it is harder to reset by editing plain preferences.
-        ObscuredPrefs.SetBool("loginedOnce", true);
+        ObscuredPrefs.SetBool(LOGINED_ONCE, true);
     }
 
     private void OnDestroy()

@@ -5,23 +5,22 @@ public class PauseButton : MonoBehaviour
     public void Do()
     {
         Race currentRace = DataModel.RaceManager.CurrentRace;
-        // Pausing is only allowed in status 0 or while already paused; in any other race state
+        // Pausing is only allowed while racing or already paused; in any other race state
         // input is ignored.
-        if (currentRace.Status != 0 && currentRace.Status != RaceState.Paused)
+        if (currentRace.Status != RaceState.Racing && currentRace.Status != RaceState.Paused)
         {
             return;
         }
 
-        bool obj = PauseManager.togglePause();
-        Unpause.PauseGame(obj);
+        Unpause.PauseGame(PauseManager.togglePause());
     }
 
     /// <summary>
     /// Losing app focus pauses the game; a game that is already paused stays paused.
     /// </summary>
-    private void OnApplicationFocus(bool val)
+    private void OnApplicationFocus(bool hasFocus)
     {
-        if (!val && DataModel.RaceManager.CurrentRace.Status != RaceState.Paused)
+        if (!hasFocus && DataModel.RaceManager.CurrentRace.Status != RaceState.Paused)
         {
             Do();
         }
