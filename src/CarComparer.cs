@@ -9,14 +9,14 @@ public class CarComparer : IComparer<BuyableItemView>
 {
     public int Compare(BuyableItemView x, BuyableItemView y)
     {
-        Price price = x.BuyableItem.price;
-        Price price2 = y.BuyableItem.price;
-        if (price.premium != price2.premium)
+        Price xPrice = x.BuyableItem.price;
+        Price yPrice = y.BuyableItem.price;
+        if (xPrice.premium != yPrice.premium)
         {
             // Subtracting prices can overflow on extreme values.
-            return price.premium - price2.premium;
+            return xPrice.premium - yPrice.premium;
         }
 
-        return price.gold - price2.gold;
+        return xPrice.gold - yPrice.gold;
     }
 }

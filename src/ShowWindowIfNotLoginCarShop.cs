@@ -23,10 +23,10 @@ public class ShowWindowIfNotLoginCarShop : MonoBehaviour
 
     private void Awake()
     {
-        int num = WellalorConfig.Get("FBLoginCounter", 4);
+        int visitsPerPrompt = WellalorConfig.Get("FBLoginCounter", 4);
         // The counter is static, so it counts visits across the whole session; with N = 4 the
         // prompt fires on every fourth visit.
-        countShowed = (countShowed + 1) % num;
+        countShowed = (countShowed + 1) % visitsPerPrompt;
         // Nothing is shown until the once-only window has been seen.
         if (PlayerPrefs.GetInt(onceWindowController.prefsKey, 0) < 1)
         {

@@ -1,6 +1,6 @@
 using Xunit;
 
-public class JobTests
+public class ScriptTests
 {
     private const string Ads = "FullScreenAds ShowAdsOnCount";
 

@@ -99,8 +99,7 @@ namespace ObreDor
             }
             else
             {
-                Window window2 = windows[count - 1];
-                window2.TurnOnUIEvents();
+                windows[count - 1].TurnOnUIEvents();
             }
         }
 
@@ -117,16 +116,16 @@ namespace ObreDor
             }
 
             int count = windows.Count;
-            Window window2 = null;
+            Window windowBelow = null;
             // The new window is already in the list, so the window below it sits at count - 2.
             if (count > 1)
             {
-                window2 = windows[count - 2];
+                windowBelow = windows[count - 2];
             }
 
-            if (window2 != null && window.settings.registerCameraEvents)
+            if (windowBelow != null && window.settings.registerCameraEvents)
             {
-                window2.TurnOffUIEvents();
+                windowBelow.TurnOffUIEvents();
             }
         }
 
